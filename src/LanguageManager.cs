@@ -32,7 +32,7 @@ public static class LanguageManager {
 	public static string[] pinktrachodon = {"PINK TRACHODON", "TRACHODON ROSA"};
 	public static string[] saurolophus = {"SAUROLOPHUS", "SAUROLOPHUS"};
 	public static string[] rainbowtrex = {"RAINBOW T-REX", "T-REX ARCOÍRIS"};
-	public static string[] parsaurolophus = {"PARASAUROLOPHUS", "PARASAUROLOPHUS"};
+	public static string[] parasaurolophus = {"PARASAUROLOPHUS", "PARASAUROLOPHUS"};
 
 	// Alert messages and their titles.
 	public static string[] limitvideos = {"You have watched all of today's videos. Come back tomorrow for more coins.", "Ya has visto todos los vídeos de hoy. Vuelve mañana para más monedas."};

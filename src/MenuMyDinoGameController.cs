@@ -397,7 +397,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 
 			}
 			
-			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.parsaurolophus);
+			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.parasaurolophus);
 			txtBonus.GetComponent<Text>().text = string.Concat(bonusParasaurolophus,LanguageManager.GetString(LanguageManager.morejump));
 			if(PlayerPrefs.GetInt("Player",0) == 10){
 				btnCurrent.SetActive(true);
