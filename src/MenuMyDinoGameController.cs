@@ -210,7 +210,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 			}
 		}else if(i == 1){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.velociraptor);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusVelociraptor,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusVelociraptor + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 1){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -223,14 +223,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 				} else {
 					// The price is shown as a bare number; the buy button's layout supplies any
 					// coin icon.
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioVelociraptor;
+					txtBtnBuyDino.GetComponent<Text>().text = precioVelociraptor.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 2){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.stegosaurus);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusStegosaurus,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusStegosaurus + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 2){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -241,14 +241,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioStegosaurus;
+					txtBtnBuyDino.GetComponent<Text>().text = precioStegosaurus.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 3){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.redtrex);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusRedTRex,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusRedTRex + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 3){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -259,14 +259,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioRedTRex;
+					txtBtnBuyDino.GetComponent<Text>().text = precioRedTRex.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 4){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.spinosaurus);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusSpinosaurus,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusSpinosaurus + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 4){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -277,14 +277,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioSpinosaurus;
+					txtBtnBuyDino.GetComponent<Text>().text = precioSpinosaurus.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 5){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.triceratops);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusTriceratops,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusTriceratops + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 5){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -295,14 +295,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioTriceratops;
+					txtBtnBuyDino.GetComponent<Text>().text = precioTriceratops.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 6){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.trachodon);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusTrachodon,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusTrachodon + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 6){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -313,14 +313,14 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioTrachodon;
+					txtBtnBuyDino.GetComponent<Text>().text = precioTrachodon.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
 			}
 		}else if(i == 7){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.pinktrachodon);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusPinkTrachodon,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusPinkTrachodon + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 7){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -331,7 +331,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioPinkTrachodon;
+					txtBtnBuyDino.GetComponent<Text>().text = precioPinkTrachodon.ToString();
 					btnBuy.SetActive(true);
 					btnSelect.SetActive(false);
 				}
@@ -347,7 +347,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 			}
 			
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.saurolophus);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusSaurolophus,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusSaurolophus + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 8){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -358,7 +358,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioSaurolophus;
+					txtBtnBuyDino.GetComponent<Text>().text = precioSaurolophus.ToString();
 					btnBuy.SetActive(true);
 					// The buy button's HorizontalLayoutGroup would only resize to the new price
 					// text on a later layout pass. Rebuilding now avoids one frame where the text
@@ -369,7 +369,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 			}
 		}else if(i == 9){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.rainbowtrex);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusRainbowTRex,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusRainbowTRex + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 9){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -398,7 +398,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 			}
 			
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.parasaurolophus);
-			txtBonus.GetComponent<Text>().text = string.Concat(bonusParasaurolophus,LanguageManager.GetString(LanguageManager.morejump));
+			txtBonus.GetComponent<Text>().text = bonusParasaurolophus + LanguageManager.GetString(LanguageManager.morejump);
 			if(PlayerPrefs.GetInt("Player",0) == 10){
 				btnCurrent.SetActive(true);
 				btnSelect.SetActive(false);
@@ -409,7 +409,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 					btnSelect.SetActive(true);
 					btnBuy.SetActive(false);
 				} else {
-					txtBtnBuyDino.GetComponent<Text>().text = string.Empty + precioParasaurolophus;
+					txtBtnBuyDino.GetComponent<Text>().text = precioParasaurolophus.ToString();
 					btnBuy.SetActive(true);
 					LayoutRebuilder.ForceRebuildLayoutImmediate((RectTransform)btnBuy.GetComponent<HorizontalLayoutGroup>().transform);
 					btnSelect.SetActive(false);
@@ -508,7 +508,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 			buyMenu.SetActive(false);
 			// Redraws the buttons so the dino just bought shows Select instead of its price.
 			CambiarTextoYBoton(i);
-			GameObject.FindWithTag("TextCoins").GetComponentInChildren<Text>().text = string.Concat(PlayerPrefs.GetInt("Coins",0),string.Empty);
+			GameObject.FindWithTag("TextCoins").GetComponentInChildren<Text>().text = PlayerPrefs.GetInt("Coins",0).ToString();
 		}else{
 			buyMenu.SetActive(false);
 			notEnoughCoinsMenu.SetActive(true);
@@ -539,7 +539,7 @@ public class MenuMyDinoGameController : MonoBehaviour {
 		GameObject.FindWithTag("Player").GetComponentInChildren<Renderer>().enabled = true;
 		// The coin label is refreshed on return because a video or social reward may have changed
 		// the balance meanwhile.
-		GameObject.FindWithTag("TextCoins").GetComponentInChildren<Text>().text = string.Concat(PlayerPrefs.GetInt("Coins",0),string.Empty);
+		GameObject.FindWithTag("TextCoins").GetComponentInChildren<Text>().text = PlayerPrefs.GetInt("Coins",0).ToString();
 	}
 
 	public void OnClickFacebook(){
