@@ -194,8 +194,6 @@ public class MenuMyDinoGameController : MonoBehaviour {
 
 	void CambiarTextoYBoton(int i){
 
-		i = this.i;
-
 		if(i == 0){
 			txtWhatDino.GetComponent<Text>().text = LanguageManager.GetString(LanguageManager.trex);
 			txtBonus.GetComponent<Text>().text = string.Empty;
